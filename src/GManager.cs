@@ -469,7 +469,7 @@ public class GManager : MonoBehaviour
 	{
 		if (this.diff == 0f)
 		{
-			this.diff = -3f;
+			this.diff = 3f;
 		}
 		this.handRotation += this.diff;
 		if (this.handRotation >= 21f)

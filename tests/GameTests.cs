@@ -54,6 +54,10 @@ public class GameTests
 	public void KeysTiltAndButtonsAimTheHandWithinTwentyOneDegrees()
 	{
 		Run("click", "Start");
+		Run("click", "Right");
+		Assert.Equal(6f, Aim, 1);
+		Run("click", "Left");
+		Assert.Equal(3f, Aim, 1);
 		Run("key", "LeftArrow");
 		Assert.Equal(0f, Aim, 1);
 		Run("key", "RightArrow");
