@@ -64,8 +64,8 @@ public class CameraAct : MonoBehaviour
 	private void Update()
 	{
 		this.CM = this.GM.GS;
-		// These flags latch and are never cleared here. After End all three blocks run every
-		// frame, and the Sequeal block runs last.
+		// Each state hands the camera on to its own block: High ends the Play turn, and End ends
+		// the follow.
 		if (this.CM == GameState.Play)
 		{
 			this.Prepare = true;
@@ -73,10 +73,12 @@ public class CameraAct : MonoBehaviour
 		if (this.CM == GameState.High)
 		{
 			this.Action = true;
+			this.Prepare = false;
 		}
 		if (this.CM == GameState.End)
 		{
 			this.Sequeal = true;
+			this.Action = false;
 		}
 		if (this.Prepare)
 		{
@@ -303,7 +305,7 @@ public class CameraAct : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs every frame from Play on, because Prepare never resets.
+	/// Runs every frame while GS is Play.
 	/// </summary>
 	private void CameraRotate()
 	{

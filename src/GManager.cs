@@ -100,6 +100,8 @@ public class GManager : MonoBehaviour
 
 	private float diff;
 
+	private Vector3 handPosition;
+
 	/// <summary>
 	/// Reloading the scene resets all throw state, including GS and the hand angle.
 	/// </summary>
@@ -145,6 +147,7 @@ public class GManager : MonoBehaviour
 		this.delayTime = 0f;
 		// The hand starts at 3 degrees, and aiming clamps it to -21..21.
 		this.handRotation = 3f;
+		this.handPosition = this.hand.transform.position;
 		this.GS = GameState.Ready;
 	}
 
@@ -250,9 +253,8 @@ public class GManager : MonoBehaviour
 	{
 		this.delayTime += Time.deltaTime;
 		this.hand.gameObject.transform.rotation = Quaternion.Slerp(this.hand.gameObject.transform.rotation, Quaternion.Euler(289f + this.rotation, 90f, -1.52f), Time.deltaTime);
-		// The target is always (15, 10) ahead of the current position, so the hand drifts about
-		// 0.25 and 0.17 per frame at 60 fps and never stops.
-		Vector3 target = new Vector3(this.hand.gameObject.transform.position.x + 15f, this.hand.gameObject.transform.position.y + 10f, this.hand.gameObject.transform.position.z);
+		// The target is (15, 10) from where the hand started, so it eases there and stops.
+		Vector3 target = new Vector3(this.handPosition.x + 15f, this.handPosition.y + 10f, this.handPosition.z);
 		this.hand.gameObject.transform.position = Vector3.Lerp(this.hand.gameObject.transform.position, target, Time.deltaTime);
 	}
 

@@ -170,11 +170,17 @@ public class GameTests
 		Run("wait", "2");
 		Assert.True(camera.position.y > start.y + 1f);
 		Assert.True(camera.position.x < start.x - 1f);
-		Run("wait", "3");
+		Run("wait", "2");
+		Assert.Equal(GameState.High, State);
+		Assert.True((camera.rotation * new Vector3(0f, 0f, 1f)).x > 0.4f);
+		Run("wait", "1");
 		Assert.Equal(GameState.End, State);
 		float high = camera.position.y;
 		Run("wait", "1");
 		Assert.True(camera.position.y < high - 1f);
+		Run("wait", "10");
+		Assert.Equal(4f, camera.position.y, 1);
+		Assert.Equal(16f, Find("Hand").transform.position.x, 1);
 	}
 
 	[Fact]
@@ -201,6 +207,8 @@ public class GameTests
 		Assert.Equal(-2.6f, stick.z, 1);
 		Assert.NotEqual(hand, Find("Hand").transform.position);
 		Assert.NotEqual(shadow, Find("Shadow").transform.position);
+		Run("wait", "10");
+		Assert.Equal(11f, Find("Hand").transform.position.y, 1);
 		Assert.Contains("open http://www.bravifen.example", Run("click", "Internet"));
 		Assert.Contains("open http://youtu.be/", Run("click", "Manual"));
 	}
