@@ -5,9 +5,9 @@ public class DeathZone : MonoBehaviour
 	/// <summary>
 	/// Any of the eight yut end tags reloads the Play scene, restarting the throw.
 	/// </summary>
-	private void OnTriggerEnter(Collider ohter)
+	private void OnTriggerEnter(Collider other)
 	{
-		if (ohter.collider.tag == "yut1Up" || ohter.collider.tag == "yut1Dn" || ohter.collider.tag == "yut2Up" || ohter.collider.tag == "yut2Dn" || ohter.collider.tag == "yut3Up" || ohter.collider.tag == "yut3Dn" || ohter.collider.tag == "yut4Up" || ohter.collider.tag == "yut4Dn")
+		if (other.collider.tag == "yut1Up" || other.collider.tag == "yut1Dn" || other.collider.tag == "yut2Up" || other.collider.tag == "yut2Dn" || other.collider.tag == "yut3Up" || other.collider.tag == "yut3Dn" || other.collider.tag == "yut4Up" || other.collider.tag == "yut4Dn")
 		{
 			Application.LoadLevel("Play");
 		}
