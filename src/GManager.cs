@@ -506,10 +506,10 @@ public class GManager : MonoBehaviour
 		this.yut4.rigidbody.AddForce(new Vector3(forceX * this.speedX, forceY * this.speedY, forceZ * this.speedZ));
 		// Integer Range excludes the max, so each torque axis is 0..359, drawn separately per
 		// stick.
-		this.yut1.rigidbody.AddTorque((float)UnityEngine.Random.Range(0, 360), (float)UnityEngine.Random.Range(0, 360), (float)UnityEngine.Random.Range(0, 360));
-		this.yut2.rigidbody.AddTorque((float)UnityEngine.Random.Range(0, 360), (float)UnityEngine.Random.Range(0, 360), (float)UnityEngine.Random.Range(0, 360));
-		this.yut3.rigidbody.AddTorque((float)UnityEngine.Random.Range(0, 360), (float)UnityEngine.Random.Range(0, 360), (float)UnityEngine.Random.Range(0, 360));
-		this.yut4.rigidbody.AddTorque((float)UnityEngine.Random.Range(0, 360), (float)UnityEngine.Random.Range(0, 360), (float)UnityEngine.Random.Range(0, 360));
+		this.yut1.rigidbody.AddTorque(UnityEngine.Random.Range(0, 360), UnityEngine.Random.Range(0, 360), UnityEngine.Random.Range(0, 360));
+		this.yut2.rigidbody.AddTorque(UnityEngine.Random.Range(0, 360), UnityEngine.Random.Range(0, 360), UnityEngine.Random.Range(0, 360));
+		this.yut3.rigidbody.AddTorque(UnityEngine.Random.Range(0, 360), UnityEngine.Random.Range(0, 360), UnityEngine.Random.Range(0, 360));
+		this.yut4.rigidbody.AddTorque(UnityEngine.Random.Range(0, 360), UnityEngine.Random.Range(0, 360), UnityEngine.Random.Range(0, 360));
 		// Starts the delayTime clock that drives High and End in Update.
 		this.handDid = true;
 		this.handCol1.SetActive(false);
@@ -520,16 +520,14 @@ public class GManager : MonoBehaviour
 
 	public IEnumerator Wait()
 	{
-		float waitTime = 1f;
-		yield return new WaitForSeconds(waitTime);
+		yield return new WaitForSeconds(1f);
 		this.GUI_Black.SetActive(false);
 		yield break;
 	}
 
 	public IEnumerator Wait2()
 	{
-		float waitTime = 0.5f;
-		yield return new WaitForSeconds(waitTime);
+		yield return new WaitForSeconds(0.5f);
 		base.audio.clip = this.FinishSound;
 		base.audio.Play();
 		yield break;
